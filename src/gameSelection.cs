@@ -410,6 +410,7 @@ public class gameSelection : MonoBehaviour
 	{
 		if(!PlayerPrefs.HasKey(Levelshandler.Levelstarcontainer))
 		{
+			Newstr=string.Empty;
 			for(int i=0;i<Levelshandler.Totalnooflevels;i++)
 			{
 				string tempstr="0";
