@@ -111,6 +111,8 @@ public class gameSelection : MonoBehaviour
 			return;
 		}
 
+		// Checkbuttons clears the level-result flags, so they are read first.
+		bool Isfromlevel = Checklevelstatus.Isfromlevelcomplete || Checklevelstatus.Isfromlevelfail;
 		if(Selectlevel.Istournamentmatch==false)
 		{
 			Checkbuttons ();
@@ -123,7 +125,7 @@ public class gameSelection : MonoBehaviour
 		CheckAutogemconversion();
 		if(Selectlevel.Istournamentmatch==false)
 		{
-			if (Checklevelstatus.Isfromlevelcomplete || Checklevelstatus.Isfromlevelfail || Versuspage.Showupgradenow) {
+			if (Isfromlevel || Versuspage.Showupgradenow) {
 				
 				closePage ();
 				UpgradePage.Instance.openPage ();
