@@ -25,6 +25,7 @@ public abstract class Game
 		UpgradePage.Upgradecount = 0;
 		UpgradePage._Selectedcharnumber = 0;
 		Leveltarget.Playerselected = 0;
+		BackNavController.pageNavigationStr = "";
 		gameSelection.Initializedata ();
 		gameSelection.loadMissionData ().MoveNext ();
 	}
