@@ -1,24 +1,17 @@
-using UnityEngine;
-
 /// <summary>
 /// The duel war page.
 /// </summary>
-public class Duelwarpage : MonoBehaviour {
+public class Duelwarpage : Popuppage {
 
 	public static Duelwarpage Obj;
 
-	void Awake () {
+	protected override void Awake () {
 		Obj = this;
-		// Hidden until it is opened.
-		gameObject.SetActive (false);
+		base.Awake ();
 	}
 
 	public void Openpage()
 	{
-		gameObject.SetActive (true);
-		if(Menusoundmanager.obj)
-		{
-			Menusoundmanager.obj.Pagepopupsound();
-		}
+		openPage ();
 	}
 }

@@ -1,24 +1,12 @@
-using UnityEngine;
-
 /// <summary>
 /// The multiplayer page.
 /// </summary>
-public class MultiplayerPage : MonoBehaviour {
+public class MultiplayerPage : Popuppage {
 
 	public static MultiplayerPage mee;
 
-	void Awake () {
+	protected override void Awake () {
 		mee = this;
-		// Hidden until it is opened.
-		gameObject.SetActive (false);
-	}
-
-	public void openPage()
-	{
-		gameObject.SetActive (true);
-		if(Menusoundmanager.obj)
-		{
-			Menusoundmanager.obj.Pagepopupsound();
-		}
+		base.Awake ();
 	}
 }

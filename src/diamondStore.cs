@@ -1,24 +1,12 @@
-using UnityEngine;
-
 /// <summary>
 /// The diamond store page.
 /// </summary>
-public class diamondStore : MonoBehaviour {
+public class diamondStore : Popuppage {
 
 	public static diamondStore mee;
 
-	void Awake () {
+	protected override void Awake () {
 		mee = this;
-		// Hidden until it is opened.
-		gameObject.SetActive (false);
-	}
-
-	public void openPage()
-	{
-		gameObject.SetActive (true);
-		if(Menusoundmanager.obj)
-		{
-			Menusoundmanager.obj.Pagepopupsound();
-		}
+		base.Awake ();
 	}
 }

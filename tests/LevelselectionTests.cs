@@ -80,43 +80,34 @@ public class LevelselectionTests : Game
 		Assert.Equal (y, Screen.Chapterset.transform.localPosition.y, 2);
 	}
 
+	static void Swipe(float fromY, float toY, float seconds = 1.5f)
+	{
+		Input.SetMouse (false, Vector3.zero);
+		Engine.Step ();
+		Input.SetMouse (true, new Vector3 (0, fromY, 0));
+		Engine.Step ();
+		Input.SetMouse (true, new Vector3 (5, toY, 0));
+		Engine.Run (seconds);
+	}
+
 	[Fact]
 	public void AVerticalSwipeStepsOneChapterAndStaysWithinTheChapters()
 	{
 		Open (1);
-		Input.SetMouse (true, new Vector3 (0, 0, 0));
-		Engine.Step ();
-		Input.SetMouse (true, new Vector3 (0, 20, 0));
-		Engine.Run (0.5f);
+		Swipe (0, 20, 0.5f);
 		Assert.Equal (0, Screen.Chapterset.transform.localPosition.y, 2);
-		Input.SetMouse (true, new Vector3 (5, 30, 0));
-		Engine.Step ();
 		Input.SetMouse (true, new Vector3 (5, 300, 0));
 		Engine.Run (1.5f);
 		Assert.Equal (562, Screen.Chapterset.transform.localPosition.y, 1);
-
-		Input.SetMouse (false, Vector3.zero);
-		Engine.Step ();
-		Input.SetMouse (true, new Vector3 (0, 300, 0));
-		Engine.Step ();
-		Input.SetMouse (true, new Vector3 (0, 0, 0));
-		Engine.Run (1.5f);
-		Input.SetMouse (false, Vector3.zero);
-		Engine.Step ();
-		Input.SetMouse (true, new Vector3 (0, 300, 0));
-		Engine.Step ();
-		Input.SetMouse (true, new Vector3 (0, 0, 0));
-		Engine.Run (1.5f);
+		Input.SetMouse (true, new Vector3 (5, 900, 0));
+		Engine.Run (0.5f);
+		Assert.Equal (562, Screen.Chapterset.transform.localPosition.y, 1);
+		Swipe (300, 0);
+		Swipe (300, 0);
 		Assert.Equal (0, Screen.Chapterset.transform.localPosition.y, 1);
-
 		Screen.MoveLevelsetnow (2700);
 		Engine.Run (1.5f);
-		Input.SetMouse (false, Vector3.zero);
-		Engine.Step ();
-		Input.SetMouse (true, new Vector3 (0, 0, 0));
-		Engine.Step ();
-		Input.SetMouse (true, new Vector3 (0, 100, 0));
-		Engine.Run (1.5f);
+		Swipe (0, 100);
 		Assert.Equal (2783, Screen.Chapterset.transform.localPosition.y, 1);
 	}
 

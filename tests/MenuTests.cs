@@ -54,6 +54,19 @@ public class MenuTests : Game
 	}
 
 	[Theory]
+	[InlineData ("False", false)]
+	[InlineData ("false", true)]
+	[InlineData ("True", true)]
+	public void OnlyASavedFalseLeavesSoundsOn(string status, bool muted)
+	{
+		PlayerPrefs.SetString (storeManager.Soundsstatus, status);
+		OpenMenu ();
+		Assert.Equal (muted, Menusoundmanager.obj.Soundsource.mute);
+		Menu.goldBtnClick ();
+		Assert.Equal (!muted, Menusoundmanager.obj.Soundsource.isPlaying);
+	}
+
+	[Theory]
 	[InlineData (3, false, false)]
 	[InlineData (4, true, false)]
 	[InlineData (7, true, true)]
