@@ -51,6 +51,7 @@ public static class Program
 				Scenes.Tap (UI_Control.Buttonenum.Powerpunch);
 				Console.WriteLine ("Power punch on");
 			}
+			float before = opponent.Health;
 			Scenes.Tap (hit % 3 == 0 ? UI_Control.Buttonenum.Light : UI_Control.Buttonenum.Heavy);
 			Engine.SendMessage (Playerbody.gameObject, "Playerhit");
 			int strips = 0;
@@ -58,7 +59,8 @@ public static class Program
 				strips += strip.activeSelf ? 1 : 0;
 			Console.WriteLine ("Hit " + hit + ": opponent health " + opponent.Health + ", strips " + strips + "/20, power punch meter "
 				+ hud.Powerpunchbars [0].transform.localScale.x.ToString ("0.00") + ", shield meter " + hud.Shieldbars [0].transform.localScale.x.ToString ("0.00")
-				+ ", fatal meter " + hud.Fatalbars [0].transform.localScale.x.ToString ("0.00"));
+				+ ", fatal meter " + hud.Fatalbars [0].transform.localScale.x.ToString ("0.00")
+				+ (opponent.Health == before ? " (blocked or knocked down: no damage)" : ""));
 			Engine.Run (opponent.Isready ? 1.6f : 0.6f);
 		}
 		Console.WriteLine ("Winner: " + (Leveltarget.Noofplayerwin > 0 ? "the player" : "the opponent"));
