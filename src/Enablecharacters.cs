@@ -13,6 +13,18 @@ public class Enablecharacters : MonoBehaviour {
 
 	void Awake () {
 		obj = this;
+		// The robot chosen in an earlier run is the selected one and the fighter again.
+		UpgradePage._Selectedcharnumber = PlayerPrefs.GetInt (storeManager.Selectedcharacterbyuser);
+		Leveltarget.Playerselected = str [UpgradePage._Selectedcharnumber];
+	}
+
+	/// <summary>
+	/// A robot button of the shop: shows the robot at Index.
+	/// </summary>
+	public void Robotclicked(int Index)
+	{
+		Upgragdecharacterindex = Index;
+		Makeitnow ();
 	}
 
 	/// <summary>

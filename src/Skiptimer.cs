@@ -1,23 +1,30 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System;
 
 /// <summary>
-/// Counts down a bought robot's wait (TimerinMins, from when it is shown); at the end, or when the
-/// wait is paid off, the robot is ready.
+/// Counts down a bought robot's wait (TimerinMins, from when it is first shown, the purchase); the
+/// end time is saved for each robot, so the wait runs on while the robot is not shown. At the end,
+/// or when the wait is paid off, the robot is ready.
 /// </summary>
 public class Skiptimer : MonoBehaviour {
 
+	public static string Waitendtime = "Waitendtime";
 	public int Assignvalue;
 	public float TimerinMins;
 	public Text Timertext;
-	float Secondsleft;
+	DateTime Endtime;
 
 	void OnEnable () {
-		Secondsleft = TimerinMins * 60;
+		if(!PlayerPrefs.HasKey(Waitendtime + Assignvalue))
+		{
+			PlayerPrefs.SetString (Waitendtime + Assignvalue, DateTime.Now.AddMinutes (TimerinMins).Ticks.ToString ());
+		}
+		Endtime = new DateTime (long.Parse (PlayerPrefs.GetString (Waitendtime + Assignvalue)));
 	}
 
 	void Update () {
-		Secondsleft -= Time.deltaTime;
+		double Secondsleft = (Endtime - DateTime.Now).TotalSeconds;
 		if(Secondsleft <= 0)
 		{
 			CheckUnlockNow ();

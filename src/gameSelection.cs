@@ -443,9 +443,9 @@ public class gameSelection : MonoBehaviour
 		if(!PlayerPrefs.HasKey(Levelshandler.Characterwaitstatus))
 		{
 			Newstr1=string.Empty;
-			// The loop runs for i = 0 to 4 and every one of those indices matches, so the stored
-			// string is "11111".
-			for(int i=0;i<5;i++)
+			// Holds 45 wait flags, one for each character flag. Entries 0 to 6 start with no wait
+			// ("1"), and all others wait after a purchase ("0").
+			for(int i=0;i<45;i++)
 			{
 				string tempstr="0";
 				if(i==0 || i==1 || i==2 || i==3 || i==4 || i==5 || i==6)

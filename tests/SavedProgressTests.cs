@@ -8,7 +8,7 @@ public class SavedProgressTests : Game
 	{
 		Assert.Equal (new string ('0', Levelshandler.Totalnooflevels), PlayerPrefs.GetString (Levelshandler.Levelstarcontainer));
 		Assert.Equal ("1000010000" + new string ('0', 35), PlayerPrefs.GetString (Levelshandler.Charactesunlocked));
-		Assert.Equal ("11111", PlayerPrefs.GetString (Levelshandler.Characterwaitstatus));
+		Assert.Equal ("1111111" + new string ('0', 38), PlayerPrefs.GetString (Levelshandler.Characterwaitstatus));
 		Assert.Equal (1, PlayerPrefs.GetInt (Levelshandler.Levelsunlocked));
 		Assert.Equal ("False", PlayerPrefs.GetString (storeManager.Musicstatus));
 		Assert.Equal (1, PlayerPrefs.GetInt (storeManager.ThirdtournamentMatchnumber));

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using System;
 
 public class ShopTests : Game
 {
@@ -15,8 +16,7 @@ public class ShopTests : Game
 
 	static void Browse(int robot)
 	{
-		Enablecharacters.Upgragdecharacterindex = robot;
-		Enablecharacters.obj.Makeitnow ();
+		Enablecharacters.obj.Robotclicked (robot);
 	}
 
 	static char Flag(string key, int robot) { return PlayerPrefs.GetString (key) [robot]; }
@@ -78,14 +78,50 @@ public class ShopTests : Game
 
 		PlayerPrefs.SetString (Levelshandler.Characterwaitstatus, "10111");
 		storeManager.UnlockRoboChar (1);
+		PlayerPrefs.SetString (Skiptimer.Waitendtime + 1, DateTime.Now.AddSeconds (-1).Ticks.ToString ());
 		Browse (1);
 		Assert.True (Shop.Skipbtn.activeSelf && Shop.Skiptimerobj.activeSelf && !Shop.Selectbtn.activeSelf);
 		Assert.Equal ("500", Shop.Instanceskippricetext.text);
-		Engine.Run (30f, 0.1f);
-		Assert.Equal ("00:30", Shop.Skiptimerobj.GetComponent<Skiptimer> ().Timertext.text);
-		Engine.Run (31f, 0.1f);
+		Engine.Step ();
 		Assert.Equal ('1', Flag (Levelshandler.Characterwaitstatus, 1));
 		Assert.True (Shop.Selectbtn.activeSelf && !Shop.Skiptimerobj.activeSelf);
+	}
+
+	[Fact]
+	public void EveryRobotBrowsesAndABoughtOneWaitsFromItsPurchase()
+	{
+		OpenShop ();
+		for(int robot = 0; robot < Scenes.Robots; robot++)
+		{
+			Browse (robot);
+			Assert.Equal (Shop.Nameofrobots [robot], Shop._Roboname.text);
+		}
+		storeManager.AddGold (50000 + 3500, false);
+		Browse (7);
+		Shop.Purchasecharacter ();
+		Engine.Step ();
+		Assert.True (Shop.Skiptimerobj.activeSelf && !Shop.Selectbtn.activeSelf);
+		Assert.Equal ("06:59", Shop.Skiptimerobj.GetComponent<Skiptimer> ().Timertext.text);
+		Assert.Equal ("3500", Shop.Instanceskippricetext.text);
+
+		Shop.backBtnClick ();
+		Engine.Run (1f);
+		long end = long.Parse (PlayerPrefs.GetString (Skiptimer.Waitendtime + 7));
+		PlayerPrefs.SetString (Skiptimer.Waitendtime + 7, (end - TimeSpan.TicksPerMinute * 2).ToString ());
+		OpenShop ();
+		Browse (7);
+		Engine.Step ();
+		Assert.Equal ("04:59", Shop.Skiptimerobj.GetComponent<Skiptimer> ().Timertext.text);
+		Shop.InstanceskipBuybtn ();
+		Assert.True (Shop.Selectbtn.activeSelf);
+		Shop.Selectclick ();
+
+		UpgradePage._Selectedcharnumber = 0;
+		Leveltarget.Playerselected = 0;
+		Engine.LoadScene (Scenenames.Menupage);
+		Engine.Run (0.8f);
+		Assert.Equal (7, UpgradePage._Selectedcharnumber);
+		Assert.Equal (7, Leveltarget.Playerselected);
 	}
 
 	[Theory]
