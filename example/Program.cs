@@ -24,7 +24,9 @@ public static class Program
 		Levels ();
 
 		Console.WriteLine ("Level " + Selectlevel.Selectedlevelbyuser + " is played in Theme" + (Selectlevel.Themenumber + 1));
-		Engine.LoadScene ("Theme" + (Selectlevel.Themenumber + 1));
+		Levelshandler.Obj.GetComponent<Selectlevel> ().Playclick ();
+		Engine.Run (1.2f);
+		Console.WriteLine ("Play button -> scene: " + Engine.LoadedScene);
 		Engine.Run (8f);
 		Console.WriteLine ("Intros over: " + !Leveltarget.Obj.Isintro + ", spacing " + Leveltarget.Obj._playermovement.Distancebetweenotherplayer.ToString ("0.00"));
 

@@ -139,12 +139,13 @@ public static class Scenes
 		return sounds;
 	}
 
-	static Enablebuttonpopup Unlockpopup()
+	// The menu's copy is off until the menu shows it; level selection's is on with its sets off.
+	static Enablebuttonpopup Unlockpopup(bool active)
 	{
-		Enablebuttonpopup popup = Add<Enablebuttonpopup> ("Unlockpopup", null, false);
-		popup._Tournamentset = Make ("Tournamentset", popup.gameObject);
-		popup._Multiplyerset = Make ("Multiplayerset", popup.gameObject);
-		popup._Duelwarset = Make ("Duelwarset", popup.gameObject);
+		Enablebuttonpopup popup = Add<Enablebuttonpopup> ("Unlockpopup", null, active);
+		popup._Tournamentset = Make ("Tournamentset", popup.gameObject, !active);
+		popup._Multiplyerset = Make ("Multiplayerset", popup.gameObject, !active);
+		popup._Duelwarset = Make ("Duelwarset", popup.gameObject, !active);
 		popup._Popuptext = Label ("Popuptext", popup.gameObject);
 		popup._Buttontext = Label ("Buttontext", popup.gameObject);
 		popup._Unlockedbuttontypetext = Label ("Unlockedtypetext", popup.gameObject);
@@ -198,7 +199,7 @@ public static class Scenes
 		menu._Loadingset = Make ("Loading", m, false);
 		menu._Dailychallengeset = Make ("Dailychallenge", m, false);
 		menu._Dialychallengecharset = Make ("Dailychallengechars", m);
-		menu._Unlockbtnpopup = Unlockpopup ().gameObject;
+		menu._Unlockbtnpopup = Unlockpopup (false).gameObject;
 		Lockedpopup locked = Add<Lockedpopup> ("Lockedpopup", m, false);
 		locked.Lockedtext = Label ("Lockedtext", locked.gameObject);
 		menu._Lockedpopup = locked.gameObject;
@@ -275,6 +276,7 @@ public static class Scenes
 		ChangeRobots cr = Robotmodels ();
 		Sounds ();
 		Add<AsyncLoading> ("AsyncLoading");
+		Add<Versuspage> ("Versuspage");
 		GameObject chapters = Make ("Chapters");
 		GameObject[] sets = new GameObject[Levelshandler.Totalnooflevels / Levelsperset];
 		for(int set = 0; set < sets.Length; set++)
@@ -300,7 +302,7 @@ public static class Scenes
 		screen.Chapterset = chapters;
 		screen._Roboiconimg = Make ("Roboicon", l);
 		screen._Charimg = Add<Image> ("Robotpicture", l);
-		screen._Enablebuttonpopupref = Unlockpopup ();
+		screen._Enablebuttonpopupref = Unlockpopup (true);
 		screen.Unlockalllevelsbtn = Make ("Unlockalllevels", l);
 		screen.Unlockalllevelspopup = Make ("Unlockalllevelspopup", l);
 		screen._Loadingset = Make ("Loading", l, false);

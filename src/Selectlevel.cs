@@ -33,4 +33,16 @@ public class Selectlevel : MonoBehaviour {
 		Getdatavalues ();
 		Selectedleveltext.text = "Level " + Selectedlevelbyuser;
 	}
+
+	/// <summary>
+	/// The Play button: loads the chosen level's theme, whose scene names are 1-based.
+	/// </summary>
+	public void Playclick()
+	{
+		Levelshandler.Obj._Loadingset.SetActive (true);
+		if(AsyncLoading.mee)
+		{
+			AsyncLoading.mee.setNLoadLevel ("Theme" + (Themenumber + 1), 1.15f);
+		}
+	}
 }

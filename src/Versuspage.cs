@@ -13,4 +13,16 @@ public class Versuspage : MonoBehaviour {
 	void Awake () {
 		mee = this;
 	}
+
+	/// <summary>
+	/// Choose a robot before the chosen level: the menu opens the shop, whose Select loads the fight.
+	/// </summary>
+	public void Upgradeclick()
+	{
+		Showupgradenow = true;
+		if(AsyncLoading.mee)
+		{
+			AsyncLoading.mee.setNLoadLevel (Scenenames.Menupage, 1.15f);
+		}
+	}
 }

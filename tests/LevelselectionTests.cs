@@ -114,6 +114,11 @@ public class LevelselectionTests : Game
 	[Fact]
 	public void ModesUnlockOnceAfterTheScreenOpens()
 	{
+		Open (4);
+		Engine.Run (1.6f);
+		Assert.True (Screen._Enablebuttonpopupref._Multiplyerset.activeInHierarchy);
+		Assert.False (Screen._Enablebuttonpopupref._Tournamentset.activeInHierarchy);
+		PlayerPrefs.SetString (storeManager.Multiplayerbuttonstatus, "false");
 		Open (7);
 		Enablebuttonpopup popup = Screen._Enablebuttonpopupref;
 		Engine.Run (1.4f);
@@ -125,6 +130,31 @@ public class LevelselectionTests : Game
 		Open (7);
 		Engine.Run (1.6f);
 		Assert.Equal ("", Screen._Enablebuttonpopupref._Unlockedbuttontypetext.text);
+	}
+
+	[Fact]
+	public void PlayLoadsTheChosenLevelsTheme()
+	{
+		Open (6);
+		Engine.Run (0.8f);
+		Screen.GetComponent<Selectlevel> ().Playclick ();
+		Assert.True (Screen._Loadingset.activeSelf);
+		Engine.Run (1.2f);
+		Assert.Equal ("Theme6", Engine.LoadedScene);
+	}
+
+	[Fact]
+	public void TheUpgradeRouteOpensTheShopAndSelectLoadsTheChosenLevel()
+	{
+		Open (6);
+		Engine.Run (0.8f);
+		Versuspage.mee.Upgradeclick ();
+		Engine.Run (2f);
+		Assert.Equal (Scenenames.Menupage, Engine.LoadedScene);
+		Assert.True (UpgradePage.Instance.gameObject.activeSelf);
+		UpgradePage.Instance.Selectclick ();
+		Engine.Run (1.2f);
+		Assert.Equal ("Theme6", Engine.LoadedScene);
 	}
 
 	[Fact]
