@@ -41,11 +41,14 @@ public static class Program
 
 		UIcontrol hud = UIcontrol.Obj;
 		AIhitcontroller opponent = Leveltarget.Obj._AIplayercontroller._AIhitcontroller;
+		Playerhitcontroller player = Leveltarget.Obj._playermovement._playerhitcontroller;
+		Tutorial tutorial = Leveltarget.Obj._tutorial;
+		Console.WriteLine ("Tutorial: " + (tutorial ? "step " + tutorial.count : "none"));
 		for(int hit = 1; hit <= 40 && Engine.LoadedScene != Scenenames.Levelselection; hit++)
 		{
 			if(opponent.Isdead || Leveltarget.Obj.Isfinishmatch)
 			{
-				Engine.Run (0.5f);
+				Scenes.Fight (0.5f);
 				continue;
 			}
 			if(hud.Powerpunchbtn.activeSelf)
@@ -53,20 +56,28 @@ public static class Program
 				Scenes.Tap (UI_Control.Buttonenum.Powerpunch);
 				Console.WriteLine ("Power punch on");
 			}
+			while(player.Ishurt)
+				Scenes.Fight (0.1f);
+			// The tutorial's combo and kick steps take a direction first.
+			bool kick = tutorial && tutorial.count == 8;
+			if(tutorial && (tutorial.count == 6 || kick))
+				Scenes.Tap (UI_Control.Buttonenum.Right);
 			float before = opponent.Health;
-			Scenes.Tap (hit % 3 == 0 ? UI_Control.Buttonenum.Light : UI_Control.Buttonenum.Heavy);
+			Scenes.Tap (kick || hit % 3 == 0 ? UI_Control.Buttonenum.Light : UI_Control.Buttonenum.Heavy);
+			Scenes.Fight (0.3f);
 			Engine.SendMessage (Playerbody.gameObject, "Playerhit");
 			int strips = 0;
 			foreach(GameObject strip in hud.AIplayerheathbarstrips)
 				strips += strip.activeSelf ? 1 : 0;
-			Console.WriteLine ("Hit " + hit + ": opponent health " + opponent.Health + ", strips " + strips + "/20, power punch meter "
-				+ hud.Powerpunchbars [0].transform.localScale.x.ToString ("0.00") + ", shield meter " + hud.Shieldbars [0].transform.localScale.x.ToString ("0.00")
+			Console.WriteLine ("Hit " + hit + ": opponent health " + opponent.Health + ", strips " + strips + "/20, player health " + player.Health
+				+ ", power punch meter " + hud.Powerpunchbars [0].transform.localScale.x.ToString ("0.00") + ", shield meter " + hud.Shieldbars [0].transform.localScale.x.ToString ("0.00")
 				+ ", fatal meter " + hud.Fatalbars [0].transform.localScale.x.ToString ("0.00")
-				+ (opponent.Health == before ? " (blocked or knocked down: no damage)" : ""));
-			Engine.Run (opponent.Isready ? 1.6f : 0.6f);
+				+ (opponent.Health == before ? " (blocked or knocked down: no damage)" : "")
+				+ (tutorial ? ", tutorial step " + tutorial.count : ""));
+			Scenes.Fight (opponent.Isready ? 1.6f : 0.6f);
 		}
 		Console.WriteLine ("Winner: " + (Leveltarget.Noofplayerwin > 0 ? "the player" : "the opponent"));
-		Engine.Run (4f);
+		Scenes.Fight (4f);
 		Console.WriteLine ("Next scene: " + Engine.LoadedScene);
 		Console.WriteLine ("Gold: " + storeManager.getGold ());
 		Levels ();

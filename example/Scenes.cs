@@ -335,7 +335,6 @@ public static class Scenes
 		Leveltarget match = Add<Leveltarget> ("Leveltarget");
 
 		Playermovement player = Add<Playermovement> ("Player");
-		player.Selectname = (Playermovement.Playernames)(Leveltarget.Playerselected % Robots);
 		player.Playeranim = Fighterbody ("Playerbody", -3, music);
 		player.Playeranim.gameObject.AddComponent<Playerhitcontroller> ();
 		player._particlehandler = player.Playeranim.GetComponent<Particlehandler> ();
@@ -363,7 +362,12 @@ public static class Scenes
 		match._playermovement = player;
 		match._AIplayercontroller = ai;
 
-		Hud ();
+		UIcontrol hud = Hud ();
+		Tutorial tutorial = Add<Tutorial> ("Tutorial", hud.gameObject);
+		tutorial.Heavypunchbtn = hud.Controls.transform.Find ("Heavy").gameObject;
+		tutorial.Lightpunchbtn = hud.Controls.transform.Find ("Light").gameObject;
+		tutorial.Helpimages = Many ("Help", 10, tutorial.gameObject, false);
+		match._tutorial = tutorial;
 		End ();
 	}
 
@@ -422,7 +426,26 @@ public static class Scenes
 		Touch (button, TouchPhase.Ended);
 	}
 
-	static void Hud()
+	// Runs the frames with the engine's part for the opponent's attack clips: an attack that starts
+	// fires its hit event 0.3 s later.
+	public static void Fight(float seconds)
+	{
+		for(float passed = 0; passed < seconds - 0.0001f; passed += 0.02f)
+		{
+			Animator ai = Leveltarget.Obj ? Leveltarget.Obj._AIplayercontroller.AIplayeranim : null;
+			if(ai && ai.IsTriggerSet ("Attack"))
+			{
+				ai.ResetTrigger ("Attack");
+				Engine.Run (0.3f);
+				passed += 0.3f;
+				if(ai)
+					Engine.SendMessage (ai.gameObject, "AIhit");
+			}
+			Engine.Step ();
+		}
+	}
+
+	static UIcontrol Hud()
 	{
 		Camera hudcamera = Add<Camera> ("Hudcamera");
 		UIcontrol hud = Add<UIcontrol> ("HUD");
@@ -459,5 +482,6 @@ public static class Scenes
 			if(kind == UI_Control.Buttonenum.Specialmove)
 				hud.Specialmovebtn = button.gameObject;
 		}
+		return hud;
 	}
 }

@@ -2,8 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// The computer opponent. While the auto AI is on it blocks some of the player's attacks
-/// (Blockchance in 100) and, when its hit controller switches it to attack, attacks once and goes
-/// back to idle. Its hits land through the Hitcontroller on its animated body.
+/// (Blockchance in 100, rolled once an attack, the block lasting that attack), attacks by itself
+/// after a short wait while idle within reach (outside the tutorial, whose steps say when), and
+/// when its hit controller switches it to attack, attacks once; after an attack it goes back to
+/// idle. Its hits land through the Hitcontroller on its animated body.
 /// </summary>
 public class AIplayercontroller : MonoBehaviour {
 
@@ -37,6 +39,8 @@ public class AIplayercontroller : MonoBehaviour {
 	public bool IsfinishmatchAI;
 	public bool Isintro;
 	public bool Isspecialmove;
+	bool Isblockrolled;
+	float Attacktime;
 
 	public void Startnow()
 	{
@@ -55,6 +59,14 @@ public class AIplayercontroller : MonoBehaviour {
 	void Update () {
 		if(!IsautoAIactive || _leveltarget == null || _leveltarget.Isintro || _leveltarget.Isfinishmatch)
 			return;
+		bool Playerattacks = _playermovement.Playeranim.GetInteger ("Player_Heavyattackcount") != 0 || _playermovement.Playeranim.GetInteger ("Player_Lightattackcount") != 0;
+		if(Isblockrolled && !Playerattacks)
+		{
+			// The player's attack is over, and so is its block.
+			Isblockrolled = false;
+			Isblocking = false;
+			AIplayeranim.SetBool ("Block", false);
+		}
 		if(Currentstate == Enemystatus.Dead || _AIhitcontroller.Isready || _AIhitcontroller.Ishurt)
 			return;
 		if(Currentstate == Enemystatus.Attack && IsAIready)
@@ -63,11 +75,29 @@ public class AIplayercontroller : MonoBehaviour {
 			Attackstyle ();
 			return;
 		}
-		bool Playerattacks = _playermovement.Playeranim.GetInteger ("Player_Heavyattackcount") != 0 || _playermovement.Playeranim.GetInteger ("Player_Lightattackcount") != 0;
-		if(Currentstate == Enemystatus.Idle && Playerattacks && !Isblocking && Random.Range (0, 100) < Blockchance)
+		if(Playerattacks && !Isblockrolled)
 		{
-			Isblocking = true;
-			AIplayeranim.SetBool ("Block", true);
+			Isblockrolled = true;
+			if(Random.Range (0, 100) < Blockchance)
+			{
+				Isblocking = true;
+				AIplayeranim.SetBool ("Block", true);
+			}
+		}
+		bool Inreach = Vector3.Distance (AIplayeranim.transform.position, _playermovement.Playeranim.transform.position) <= _playermovement.Distancebetweenotherplayer;
+		if(Currentstate != Enemystatus.Idle || !Inreach || _leveltarget._tutorial)
+		{
+			Attacktime = 0;
+		}
+		else if(Attacktime == 0)
+		{
+			Attacktime = Time.time + Random.Range (1f, 3f);
+		}
+		else if(Time.time >= Attacktime)
+		{
+			Attacktime = 0;
+			Currentstate = Enemystatus.Attack;
+			Attackstyle ();
 		}
 	}
 

@@ -14,8 +14,9 @@ public class Hitcontroller : MonoBehaviour {
 	public float Specialmovetime = 8f;
 
 	/// <summary>
-	/// The player's attack lands. Heavy attack n is hit n, light attack n is hit n + 5; the damage
-	/// is the player's Damagevalues[hit - 1].
+	/// The player's attack lands while the player is within reach (Canattack). Heavy attack n is
+	/// hit n, light attack n is hit n + 5; the damage is the player's Damagevalues[hit - 1]. Out of
+	/// reach the attack ends and deals nothing.
 	/// </summary>
 	public void Playerhit()
 	{
@@ -27,8 +28,11 @@ public class Hitcontroller : MonoBehaviour {
 		int Animnumber = heavy != 0 ? heavy : light + 5;
 		player.Resetattack ();
 		AIhitcontroller target = player._AIplayercontroller._AIhitcontroller;
-		target.Checkhealth (player.Damagevalues [Animnumber - 1], true, Animnumber);
-		target.Checkanim (Animnumber);
+		if(player.Canattack)
+		{
+			target.Checkhealth (player.Damagevalues [Animnumber - 1], true, Animnumber);
+			target.Checkanim (Animnumber);
+		}
 		CancelInvoke ("Endattack");
 		Invoke ("Endattack", .25f);
 	}
@@ -41,11 +45,15 @@ public class Hitcontroller : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The opponent's attack lands on the player.
+	/// The opponent's attack lands on the player when they stand within the fighters' spacing.
 	/// </summary>
 	public void AIhit()
 	{
-		Leveltarget.Obj._playermovement._playerhitcontroller.Checkhealth (AIdamagevalue);
+		Playermovement player = Leveltarget.Obj._playermovement;
+		if(Vector3.Distance (transform.position, player.Playeranim.transform.position) <= player.Distancebetweenotherplayer)
+		{
+			player._playerhitcontroller.Checkhealth (AIdamagevalue);
+		}
 	}
 
 	public void AIplayerspecialmove()

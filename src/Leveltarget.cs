@@ -30,12 +30,19 @@ public class Leveltarget : MonoBehaviour {
 	void Start () {
 		Isintro = true;
 		Noofplayerwin = 0;
+		// The tutorial runs until its match is won once.
+		if(_tutorial && PlayerPrefs.GetString (storeManager.Showtutorial) == "true")
+		{
+			_tutorial.gameObject.SetActive (false);
+			_tutorial = null;
+		}
 		Istutorial = _tutorial;
 		Checklevelstatus.Setperfectvalue = 0;
 		Checklevelstatus.Setfirststrikevalue = 0;
 		Checklevelstatus.Setmaxcombovalue = 0;
 
 		_playermovement._camfollow = Camfollow.obj;
+		_playermovement.Selectname = (Playermovement.Playernames)Playerselected;
 		_AIplayercontroller.Startnow ();
 		_playermovement.Startnow ();
 		_AIplayercontroller._AIhitcontroller.AIplayerhitcontrollerstart ();
@@ -77,11 +84,20 @@ public class Leveltarget : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The match is over. A win opens the next level, saves the stars and pays the level's reward;
-	/// then level selection loads.
+	/// The match is over. A multiplayer match goes back to the menu. A campaign win opens the next
+	/// level, saves the stars where they beat the saved ones, pays the level's reward and ends the
+	/// tutorial; then level selection loads.
 	/// </summary>
 	public void Checkwinstatus()
 	{
+		if(storeManager.isMultiPlayer)
+		{
+			if(AsyncLoading.mee)
+			{
+				AsyncLoading.mee.setNLoadLevel (Scenenames.Menupage, 3f);
+			}
+			return;
+		}
 		if(Noofplayerwin > 0)
 		{
 			int level = Selectlevel.Selectedlevelbyuser;
@@ -89,9 +105,17 @@ public class Leveltarget : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt (Levelshandler.Levelsunlocked, level + 1);
 			}
-			gameSelection.Setlevelstarvalue (level, UIcontrol.Obj.Checkstarnow ());
+			int stars = UIcontrol.Obj.Checkstarnow ();
+			if(stars > gameSelection.Getlevelstarsvalue (level))
+			{
+				gameSelection.Setlevelstarvalue (level, stars);
+			}
 			storeManager.AddGold (Levelshandler.Levelrewardvalue, true);
 			Checklevelstatus.Isfromlevelcomplete = true;
+			if(_tutorial)
+			{
+				PlayerPrefs.SetString (storeManager.Showtutorial, "true");
+			}
 		}
 		else
 		{

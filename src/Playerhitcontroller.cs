@@ -53,6 +53,10 @@ public class Playerhitcontroller : MonoBehaviour {
 			_playermovement._AIplayercontroller.IsfinishmatchAI = true;
 			_playermovement._leveltarget.Isfinishmatch = true;
 			_playermovement._leveltarget.Invoke ("Checkwinstatus", 2.5f);
+			if(UIcontrol.Obj)
+			{
+				UIcontrol.Obj.Disablecontrols ();
+			}
 		}
 		Increasehealthbar ();
 	}

@@ -40,6 +40,16 @@ public class UI_Control : MonoBehaviour {
 		if (Gloweffect) {
 			Gloweffect.gameObject.SetActive(false);
 		}
+		// A kit's button shows only while the saved count of bought kits is above 0.
+		if (_Btnenums == Buttonenum.Helathkit) {
+			gameObject.SetActive(PlayerPrefs.GetInt(Levelshandler.Purchasehealth) > 0);
+		}
+		if (_Btnenums == Buttonenum.Powerpunchnew) {
+			gameObject.SetActive(PlayerPrefs.GetInt(Levelshandler.Purchasepowerpunch) > 0);
+		}
+		if (_Btnenums == Buttonenum.Shieldnew) {
+			gameObject.SetActive(PlayerPrefs.GetInt(Levelshandler.Purchaseshield) > 0);
+		}
 	}
 	void LateUpdate()
 	{

@@ -93,15 +93,17 @@ public class UIcontrol : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Direction -1 walks back, 1 forward; 0 stops.
+	/// Direction -1 walks back, 1 forward; 0 stops and keeps the last direction, which tells
+	/// whether the player may attack within reach.
 	/// </summary>
 	public void Moveplayer(int Direction)
 	{
-		_playermovement.Movementoffset = Direction;
 		if(Direction == 0)
 		{
 			_playermovement.Ismovenow = false;
+			return;
 		}
+		_playermovement.Movementoffset = Direction;
 	}
 
 	public void Blockfuncenable()

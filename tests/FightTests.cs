@@ -9,8 +9,10 @@ public class FightTests : Game
 	static AIhitcontroller Opponent { get { return Match._AIplayercontroller._AIhitcontroller; } }
 	static UIcontrol Hud { get { return UIcontrol.Obj; } }
 
-	static void Load()
+	// A returning player's fight unless the tutorial is asked for.
+	static void Load(bool tutorial = false)
 	{
+		PlayerPrefs.SetString (storeManager.Showtutorial, tutorial ? "false" : "true");
 		Selectlevel.Selectedlevelbyuser = 1;
 		Engine.LoadScene ("Theme1");
 		Match._AIplayercontroller.Falldownsetvalue = 100;
@@ -21,6 +23,13 @@ public class FightTests : Game
 	{
 		Load ();
 		Engine.Run (7f);
+	}
+
+	// The fight, with the player walked within reach.
+	static void Close()
+	{
+		StartFight ();
+		Walk (B.Right, 4f);
 	}
 
 	static void Hit(B button)
@@ -50,8 +59,10 @@ public class FightTests : Game
 	[Fact]
 	public void TheMatchStartsWithBothIntrosThenTheFight()
 	{
+		Leveltarget.Playerselected = 7;
 		Load ();
 		Engine.Step ();
+		Assert.Equal (Playermovement.Playernames.Garammasala, Player.Selectname);
 		Assert.True (Match.Isintro && Player.Isintro);
 		Assert.False (Hud.Controls.activeSelf);
 		Assert.True (Player.Playeranim.IsTriggerSet ("Startintro"));
@@ -64,7 +75,7 @@ public class FightTests : Game
 		Engine.Run (3f);
 		Assert.False (Match.Isintro || Match._AIplayercontroller.Isintro);
 		Assert.True (Hud.Controls.activeSelf);
-		Assert.Equal (1.4f, Player.Distancebetweenotherplayer, 3);
+		Assert.Equal (1.6f, Player.Distancebetweenotherplayer, 3);
 	}
 
 	[Fact]
@@ -99,9 +110,13 @@ public class FightTests : Game
 	}
 
 	[Fact]
-	public void AHitLandsWithThePlayersDamageAndTheOpponentReacts()
+	public void AHitLandsWithinReachWithThePlayersDamageAndTheOpponentReacts()
 	{
 		StartFight ();
+		Hit (B.Heavy);
+		Match._AIplayercontroller.AIplayeranim.GetComponent<Hitcontroller> ().AIhit ();
+		Assert.Equal (100, Opponent.Health);
+		Assert.Equal (100, Player._playerhitcontroller.Health);
 		Walk (B.Right, 4f);
 		Scenes.Tap (B.Heavy);
 		Assert.Equal (1, Player.Playeranim.GetInteger ("Player_Heavyattackcount"));
@@ -134,7 +149,7 @@ public class FightTests : Game
 	[Fact]
 	public void ABlockingOpponentTakesOnlySpecialHitsAtHalf()
 	{
-		StartFight ();
+		Close ();
 		Match._AIplayercontroller.Isblocking = true;
 		Hit (B.Heavy);
 		Assert.Equal (100, Opponent.Health);
@@ -147,12 +162,57 @@ public class FightTests : Game
 		Assert.Equal (96, Opponent.Health);
 	}
 
+	[Fact]
+	public void TheOpponentRollsItsBlockOnceForEachAttack()
+	{
+		Close ();
+		Match._AIplayercontroller.Blockchance = 30;
+		Player.Damagevalues [0] = 1;
+		int blocked = 0;
+		for(int attack = 0; attack < 30; attack++)
+		{
+			Scenes.Tap (B.Heavy);
+			Engine.Run (0.3f);
+			blocked += Match._AIplayercontroller.Isblocking ? 1 : 0;
+			Engine.SendMessage (Player.Playeranim.gameObject, "Playerhit");
+			Engine.Run (0.6f);
+		}
+		Assert.InRange (blocked, 3, 17);
+	}
+
+	[Fact]
+	public void AnOpponentWithinReachAttacksByItselfAndCanWin()
+	{
+		Close ();
+		for(int i = 0; i < 600 && !Player._playerhitcontroller.Isdead; i++)
+			Scenes.Fight (0.1f);
+		Assert.True (Player._playerhitcontroller.Isdead);
+		Assert.False (Hud.Controls.activeSelf);
+		Engine.Run (2.6f);
+		Assert.True (Checklevelstatus.Isfromlevelfail);
+		Assert.Equal (1, PlayerPrefs.GetInt (Levelshandler.Levelsunlocked));
+		Engine.Run (3.1f);
+		Assert.Equal (Scenenames.Levelselection, Engine.LoadedScene);
+	}
+
+	[Fact]
+	public void AReplayWithFewerStarsKeepsTheSavedOnes()
+	{
+		StartFight ();
+		gameSelection.Setlevelstarvalue (1, 2);
+		Player._playerhitcontroller._Scalevalue = 0.2f;
+		Leveltarget.Noofplayerwin = 1;
+		Match.Checkwinstatus ();
+		Assert.Equal (2, gameSelection.Getlevelstarsvalue (1));
+		Assert.Equal (2, PlayerPrefs.GetInt (storeManager.Totalstarscollected));
+	}
+
 	[Theory]
 	[InlineData (4, false)]
 	[InlineData (5, true)]
 	public void OnlyHitsFiveAndTenKnockDown(int attack, bool down)
 	{
-		StartFight ();
+		Close ();
 		Player.Player_Heavyattackcount = attack;
 		Scenes.Tap (B.Heavy);
 		Engine.SendMessage (Player.Playeranim.gameObject, "Playerhit");
@@ -164,7 +224,7 @@ public class FightTests : Game
 	[Fact]
 	public void MetersShowTheirButtonsWhenFullAndStripsRoundUp()
 	{
-		StartFight ();
+		Close ();
 		Player.Enablepowepunchcount = Player.Powepunchenabltarget - 1;
 		Player.Fatalmovecount = Player.Fatalmovetargetvalue - 1;
 		Hit (B.Heavy);
@@ -178,7 +238,7 @@ public class FightTests : Game
 	[Fact]
 	public void HoldingBlockBlocksAndReleasingStops()
 	{
-		StartFight ();
+		Close ();
 		Scenes.Touch (B.Block, TouchPhase.Began);
 		Scenes.Touch (B.Block, TouchPhase.Moved);
 		Assert.True (Player.Playeranim.GetBool ("Block"));
@@ -189,12 +249,15 @@ public class FightTests : Game
 	}
 
 	[Fact]
-	public void PowersLastTenSecondsAndKitsAreUsedUp()
+	public void PowersLastTenSecondsAndKitsShowOnlyBoughtAndAreUsedUp()
 	{
+		StartFight ();
+		Assert.False (GameObject.Find ("Helathkit") || GameObject.Find ("Powerpunchnew") || GameObject.Find ("Shieldnew"));
 		PlayerPrefs.SetInt (Levelshandler.Purchasepowerpunch, 1);
 		PlayerPrefs.SetInt (Levelshandler.Purchasehealth, 1);
 		PlayerPrefs.SetInt (Levelshandler.Purchaseshield, 1);
-		StartFight ();
+		Close ();
+		Assert.True (GameObject.Find ("Helathkit") && GameObject.Find ("Powerpunchnew") && GameObject.Find ("Shieldnew"));
 		Scenes.Tap (B.Powerpunchnew);
 		Assert.Equal (0, PlayerPrefs.GetInt (Levelshandler.Purchasepowerpunch));
 		Hit (B.Heavy);
@@ -242,8 +305,7 @@ public class FightTests : Game
 	[Fact]
 	public void WinningCompletesTheLevel()
 	{
-		StartFight ();
-		Walk (B.Right, 4f);
+		Close ();
 		Player.Damagevalues [0] = 60;
 		Hit (B.Heavy);
 		Hit (B.Heavy);
@@ -263,14 +325,8 @@ public class FightTests : Game
 	[Fact]
 	public void TheTutorialAdvancesStepByStep()
 	{
-		Load ();
-		Tutorial tutorial = Scenes.Add<Tutorial> ("Tutorial", Match.gameObject);
-		tutorial.Heavypunchbtn = GameObject.Find ("Heavy");
-		tutorial.Lightpunchbtn = GameObject.Find ("Light");
-		tutorial.Helpimages = new GameObject[10];
-		for(int i = 0; i < 10; i++)
-			tutorial.Helpimages [i] = Scenes.Make ("Help" + i, tutorial.gameObject);
-		Match._tutorial = tutorial;
+		Load (true);
+		Tutorial tutorial = Match._tutorial;
 		Engine.Run (7f);
 		Walk (B.Right, 4f);
 		Assert.Equal (1, tutorial.count);
@@ -301,25 +357,28 @@ public class FightTests : Game
 	[Fact]
 	public void InTheTutorialAHitWithoutAnimationDealsAHundredButLeavesTen()
 	{
-		Load ();
-		Match._tutorial = Scenes.Add<Tutorial> ("Tutorial", Match.gameObject);
-		Match._tutorial.Heavypunchbtn = GameObject.Find ("Heavy");
-		Match._tutorial.Lightpunchbtn = GameObject.Find ("Light");
-		Match._tutorial.Helpimages = new GameObject[0];
+		Load (true);
 		Engine.Run (7f);
 		Opponent.Checkhealth (5, false);
 		Assert.Equal (10, Opponent.Health);
 		Match._tutorial.Isfinishattack = true;
 		Opponent.Checkhealth (5, false);
 		Assert.True (Opponent.Isdead);
+		Assert.Equal ("true", PlayerPrefs.GetString (storeManager.Showtutorial));
+		Engine.LoadScene ("Theme1");
+		Engine.Step ();
+		Assert.Null (Match._tutorial);
+		Assert.Null (GameObject.Find ("Tutorial"));
 	}
 
 	[Fact]
-	public void MultiplayerSendsEachActionToTheServer()
+	public void MultiplayerSendsEachActionToTheServerAndAWinGoesBackToTheMenu()
 	{
 		storeManager.isMultiPlayer = true;
 		MultiplayerServer.Received.Clear ();
-		StartFight ();
+		PlayerPrefs.SetInt (Levelshandler.Levelsunlocked, 5);
+		Close ();
+		Selectlevel.Selectedlevelbyuser = 5;
 		Assert.False (AIplayercontroller.IsautoAIactive);
 		Scenes.Touch (B.Block, TouchPhase.Began);
 		Scenes.Touch (B.Block, TouchPhase.Ended);
@@ -333,5 +392,12 @@ public class FightTests : Game
 		Assert.Equal (new[] { "-1|-1|-1|-1|1|-1|||||blocknow", "-1|-1|-1|-1|0|-1|||||blocknow",
 			"-1|-1|-1|-1|-1|1|||||EnablePowerpunch", "-1|-1|-1|-1|-1|0|||||enableShieldNow",
 			"-1|-1|-1|-1|-1|-1|100|100|84||checkHealth", "-1|-1|-1|-1|-1|2|100|100|84|specialMove", "fatalButton|False" }, sent);
+		Engine.Run (10.2f);
+		Assert.Equal (1, Leveltarget.Noofplayerwin);
+		Assert.Equal (5, PlayerPrefs.GetInt (Levelshandler.Levelsunlocked));
+		Assert.Equal (0, gameSelection.Getlevelstarsvalue (5));
+		Assert.Equal (0, storeManager.getGold ());
+		Engine.Run (3.1f);
+		Assert.Equal (Scenenames.Menupage, Engine.LoadedScene);
 	}
 }

@@ -44,6 +44,9 @@ namespace UnityEngine
 
 		public bool IsTriggerSet(string name) { return triggers.Contains(name); }
 
+		// The host takes a trigger when its clip starts.
+		public void ResetTrigger(string name) { triggers.Remove(name); }
+
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 
 		public bool GetBool(string name)
