@@ -114,14 +114,6 @@ public class ShopTests : Game
 		Assert.Equal ("04:59", Shop.Skiptimerobj.GetComponent<Skiptimer> ().Timertext.text);
 		Shop.InstanceskipBuybtn ();
 		Assert.True (Shop.Selectbtn.activeSelf);
-		Shop.Selectclick ();
-
-		UpgradePage._Selectedcharnumber = 0;
-		Leveltarget.Playerselected = 0;
-		Engine.LoadScene (Scenenames.Menupage);
-		Engine.Run (0.8f);
-		Assert.Equal (7, UpgradePage._Selectedcharnumber);
-		Assert.Equal (7, Leveltarget.Playerselected);
 	}
 
 	[Theory]
@@ -166,7 +158,7 @@ public class ShopTests : Game
 	}
 
 	[Fact]
-	public void SelectingSavesTheRobotAndGoesOn()
+	public void SelectingSavesTheRobotForLaterRunsAndGoesOn()
 	{
 		OpenShop ();
 		Browse (2);
@@ -177,6 +169,13 @@ public class ShopTests : Game
 		Assert.Equal (5, Showcharacterhelp.Obj.Helpcount);
 		Engine.Run (0.3f);
 		Assert.False (Shop.gameObject.activeSelf);
+
+		UpgradePage._Selectedcharnumber = 0;
+		Leveltarget.Playerselected = 0;
+		Engine.LoadScene (Scenenames.Menupage);
+		Engine.Run (0.8f);
+		Assert.Equal (2, UpgradePage._Selectedcharnumber);
+		Assert.Equal (2, Leveltarget.Playerselected);
 
 		Checklevelstatus.Isfromlevelcomplete = true;
 		Checklevelstatus.Gotoupgradenow = true;
