@@ -16,7 +16,7 @@ public class Skiptimer : MonoBehaviour {
 	DateTime Endtime;
 
 	void OnEnable () {
-		if(!PlayerPrefs.HasKey(Waitendtime + Assignvalue))
+		if(!PlayerPrefs.HasKey (Waitendtime + Assignvalue))
 		{
 			PlayerPrefs.SetString (Waitendtime + Assignvalue, DateTime.Now.AddMinutes (TimerinMins).Ticks.ToString ());
 		}
