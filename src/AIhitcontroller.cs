@@ -167,8 +167,8 @@ public class AIhitcontroller : MonoBehaviour
 			
 		}
 
-		// Stoptimer is cleared on every hit and set again below on death.
-		if (_UIcontrolref) {
+		// Stoptimer is cleared on every hit before death and set again below on death.
+		if (_UIcontrolref && !Isdead) {
 			_UIcontrolref.Stoptimer = false;
 		}
 		
@@ -226,8 +226,8 @@ public class AIhitcontroller : MonoBehaviour
 				
 			} // - End Fatality move
 			
-			// Shows all 20 strips after death.
-			Checkhealtharstatus (1);
+			// Clears all 20 strips after death.
+			Checkhealtharstatus (0);
 			
 		}
 	}

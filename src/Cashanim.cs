@@ -21,7 +21,7 @@ public class Cashanim : MonoBehaviour {
 
 	void OnEnable()
 	{
-		
+		_Allcoins.Clear();
 		foreach (Transform child in Parentobj.transform)
 		{
 			

@@ -48,7 +48,7 @@ public class CheckPromocodeReward : MonoBehaviour {
 			}
 			
 		}
-		else
+		else if (isEqualAtAnyCost (dataa,"timuzcoins150") != 0 && isEqualAtAnyCost (dataa,"timuzlevels150") != 0 && isEqualAtAnyCost (dataa,"timuzrobots150") != 0)
 		{
 			if(Toast.Instance)
 			{

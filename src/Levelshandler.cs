@@ -272,7 +272,7 @@ public class Levelshandler : MonoBehaviour {
 		else
 		{
 			Newpos1 = _Alllevels[0].transform.position;
-			iTween.MoveTo(_Roboiconimg, iTween.Hash("position", Newpos1, "time", 0, "islocal", true));
+			iTween.MoveTo(_Roboiconimg, iTween.Hash("position", Newpos1, "time", 0, "islocal", false));
 
 			_Roboiconimg.transform.parent = _Alllevels[0].transform;
 
@@ -448,8 +448,8 @@ public class Levelshandler : MonoBehaviour {
 
 	void CheckXpstatus()
 	{
-		// Each tier shows saved XP minus its offset, clamped to that tier's cap. For example, 400
-		// XP gives 300/300, 100/375, 25/450 and 0 for the later tiers.
+		// Each tier shows saved XP minus the caps of the tiers before it, clamped to its own cap. For
+		// example, 400 XP gives 300/300, 100/375 and 0 for the later tiers.
 		getvalue = PlayerPrefs.GetInt (storeManager.Totalxpvalue);
 
 		GetXpvaluesnow[0] = getvalue;
@@ -458,16 +458,16 @@ public class Levelshandler : MonoBehaviour {
 		GetXpvaluesnow[1] = getvalue - 300;
 		GetXpvaluesnow[1] = Mathf.Clamp(GetXpvaluesnow[1],0,375);
 
-		GetXpvaluesnow[2] = getvalue - 375;
+		GetXpvaluesnow[2] = getvalue - 675;
 		GetXpvaluesnow[2] = Mathf.Clamp(GetXpvaluesnow[2],0,450);
 		
-		GetXpvaluesnow[3] = getvalue - 450;
+		GetXpvaluesnow[3] = getvalue - 1125;
 		GetXpvaluesnow[3] = Mathf.Clamp(GetXpvaluesnow[3],0,525);
 
-		GetXpvaluesnow[4] = getvalue - 525;
+		GetXpvaluesnow[4] = getvalue - 1650;
 		GetXpvaluesnow[4] = Mathf.Clamp(GetXpvaluesnow[4],0,600);
 
-		GetXpvaluesnow[5] = getvalue - 600;
+		GetXpvaluesnow[5] = getvalue - 2250;
 		GetXpvaluesnow[5] = Mathf.Clamp(GetXpvaluesnow[5],0,675);
 
 		Xpstatustexts [0].text = "" + GetXpvaluesnow[0] + " / " + 300;

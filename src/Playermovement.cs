@@ -585,7 +585,7 @@ public class Playermovement : MonoBehaviour
         {
             if (dist <= Distancebetweenotherplayer)
             {
-                if (Movementoffset >= 0)
+                if (Movementoffset > 0)
                 {
                     Canattack = true;
                     Ismovenow = false;
@@ -748,9 +748,8 @@ public class Playermovement : MonoBehaviour
         Playeranim.SetBool("Canattack_Light", false);
         Playeranim.SetInteger("Player_Heavyattackcount", 0);
         Playeranim.SetInteger("Player_Lightattackcount", 0);
-        // Heavypunchnow and Lightpunchnow ignore input while Isplayerattacking is true.
-        // Resetallanims clears it.
-        Isplayerattacking = true;
+        // The attack is over, so Heavypunchnow and Lightpunchnow take input again.
+        Isplayerattacking = false;
     }
     public void ResetPlayerAttack()
     {

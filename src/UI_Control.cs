@@ -51,6 +51,15 @@ public class UI_Control : MonoBehaviour {
 			gameObject.SetActive(PlayerPrefs.GetInt(Levelshandler.Purchaseshield) > 0);
 		}
 	}
+	// A button hidden while pressed (the one-shot power buttons) gets no release, so it starts
+	// unpressed each time it is shown.
+	void OnEnable()
+	{
+		Isbuttonclicked = false;
+		if (Gloweffect) {
+			Gloweffect.gameObject.SetActive(false);
+		}
+	}
 	void LateUpdate()
 	{
 		Checkplayerinput ();

@@ -8,6 +8,8 @@ public class UpgradePage: MonoBehaviour
 {
     private ChangeRobots cr;
 	public GameObject[] Allobjs;
+    // Allobjs[1]'s place in the scene; closePage slides it out and Shownow back.
+    float Secondpanelx;
     public static UpgradePage Instance;
 
     public GameObject weightBars;
@@ -70,6 +72,7 @@ public class UpgradePage: MonoBehaviour
     {
         cr = GameObject.Find("ChangeRobots").GetComponent<ChangeRobots>();
         Instance = this;
+        Secondpanelx = Allobjs[1].transform.localPosition.x;
         // Children are renamed "Robo 1", "Robo 2", … in hierarchy order. Sprites are taken by the
         // same order, so cr.playerImgs needs at least as many entries as there are children.
         int count = 1;
@@ -397,6 +400,8 @@ public class UpgradePage: MonoBehaviour
     {
         iTween.MoveTo(Allobjs[0], iTween.Hash("x", -50, "time", 0.25,
                                   "delay", 0.1, "easetype", "easeoutexpo", "islocal", true));
+        iTween.MoveTo(Allobjs[1], iTween.Hash("x", Secondpanelx, "time", 0.25,
+                                  "delay", 0.1, "easetype", "easeoutexpo", "islocal", true));
         Selectedclickedcharimg.sprite = cr.playerImgs[Enablecharacters.Upgragdecharacterindex];
         _Roboname.text = Nameofrobots[Enablecharacters.Upgragdecharacterindex];
     }
@@ -436,6 +441,7 @@ public class UpgradePage: MonoBehaviour
     public void UpdatePageStatus()
     {
         Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
 
         // The page name is appended to the navigation string only once. The match is by substring.

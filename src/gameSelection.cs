@@ -113,15 +113,15 @@ public class gameSelection : MonoBehaviour
 
 		// Checkbuttons clears the level-result flags, so they are read first.
 		bool Isfromlevel = Checklevelstatus.Isfromlevelcomplete || Checklevelstatus.Isfromlevelfail;
+		// The daily bonus check is delayed by one second. Every path that shows another popup or
+		// page calls CancelInvoke on it, so the bonus never stacks on top of that page.
+		Invoke ("CheckDaily", 1);
 		if(Selectlevel.Istournamentmatch==false)
 		{
 			Checkbuttons ();
 			Checkduelwarstatus ();
 		}
 		
-		// The daily bonus check is delayed by one second. Every path that shows another popup or
-		// page calls CancelInvoke on it, so the bonus never stacks on top of that page.
-		Invoke ("CheckDaily", 1);
 		CheckAutogemconversion();
 		if(Selectlevel.Istournamentmatch==false)
 		{

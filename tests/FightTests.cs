@@ -230,6 +230,11 @@ public class FightTests : Game
 		Hit (B.Heavy);
 		Assert.True (Hud.Powerpunchbtn.activeSelf && Hud.Specialmovebtn.activeSelf);
 		Assert.False (Hud.Shieldbtn.activeSelf);
+		Scenes.Tap (B.Powerpunch);
+		Engine.Run (10.1f);
+		Hud.Powerpunchbtn.SetActive (true);
+		Scenes.Tap (B.Powerpunch);
+		Assert.NotEqual (1, Player.Powerpunch);
 		Opponent.Health = 0.5f;
 		Opponent.Increasehealthbar ();
 		Assert.Equal (1, Strips ());
@@ -307,10 +312,12 @@ public class FightTests : Game
 	{
 		Close ();
 		Player.Damagevalues [0] = 60;
-		Hit (B.Heavy);
+		Scenes.Tap (B.Heavy);
+		Engine.SendMessage (Player.Playeranim.gameObject, "Playerhit");
+		// The next tap comes as the first attack lands.
 		Hit (B.Heavy);
 		Assert.True (Opponent.Isdead);
-		Assert.Equal (20, Strips ());
+		Assert.Equal (0, Strips ());
 		Assert.False (Hud.Controls.activeSelf);
 		Engine.Run (2.6f);
 		Assert.Equal (1, Leveltarget.Noofplayerwin);

@@ -165,7 +165,7 @@ public class LevelselectionTests : Game
 		string[] shown = new string[6];
 		for(int i = 0; i < 6; i++)
 			shown [i] = Screen.Xpstatustexts [i].text;
-		Assert.Equal (new[] { "300 / 300", "100 / 375", "25 / 450", "0 / 525", "0 / 600", "0 / 675" }, shown);
+		Assert.Equal (new[] { "300 / 300", "100 / 375", "0 / 450", "0 / 525", "0 / 600", "0 / 675" }, shown);
 	}
 
 	[Fact]

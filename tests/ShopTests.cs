@@ -208,6 +208,9 @@ public class ShopTests : Game
 		Assert.False (Shop.gameObject.activeSelf);
 		ChangeRobots cr = GameObject.Find ("ChangeRobots").GetComponent<ChangeRobots> ();
 		Assert.True (cr.sMode [0].activeSelf && !cr.sMode [3].activeSelf);
+		Shop.openPage ();
+		Engine.Run (0.6f);
+		Assert.Equal (0, Shop.Allobjs [1].transform.localPosition.x, 1);
 	}
 
 	[Fact]

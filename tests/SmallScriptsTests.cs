@@ -79,6 +79,8 @@ public class SmallScriptsTests : Game
 		Assert.Equal (0, cash._Allcoins [2].transform.localScale.x, 2);
 		Engine.Run (1f);
 		Assert.False (go.activeSelf);
+		go.SetActive (true);
+		Assert.Equal (3, cash._Allcoins.Count);
 	}
 
 	[Fact]
