@@ -61,7 +61,7 @@ public class ChangeRobots : MonoBehaviour
 		// Fixed at five. The source array and sMode, dMode, pMode and aMode must each hold at
 		// least five entries, or indexing throws.
 		for (int i = 0; i < 5; i++) {
-			sMode [i] = Instantiate (uiPlayerModes [i], newPostn, newRotation, GetPar.transform) as GameObject; 
+			sMode [i] = Instantiate (uiPlayerModes [i], newPostn, newRotation, GetPar.transform); 
 			// Instantiated clones carry a "(Clone)" suffix, so the name is matched with Contains.
 			// This model gets its own yaw, replacing the shared rotation.
 			if (sMode [i].name.Contains ("sunshine__Mode2")) {
@@ -77,7 +77,7 @@ public class ChangeRobots : MonoBehaviour
 		newRotation.eulerAngles = new Vector3 (0f, -75f, 0f);
 
 		for (int i = 0; i < 5; i++) {
-			dMode [i] = Instantiate (uiPlayerModes [i], newPostn, newRotation, GetPar.transform) as GameObject; 
+			dMode [i] = Instantiate (uiPlayerModes [i], newPostn, newRotation, GetPar.transform); 
 		}
 	}
 
@@ -88,7 +88,7 @@ public class ChangeRobots : MonoBehaviour
 		newRotation.eulerAngles = new Vector3 (0f, -90f, 0f);
 
 		for (int i = 0; i < 5; i++) {
-			pMode [i] = Instantiate (uiPlayerModes [i], newPostn, newRotation, GetPar.transform) as GameObject;
+			pMode [i] = Instantiate (uiPlayerModes [i], newPostn, newRotation, GetPar.transform);
 
 			if (pMode [i].name.Contains ("sunshine__Mode2")) {
 				pMode [i].transform.rotation = Quaternion.Euler (0, 180, 0);
@@ -103,7 +103,7 @@ public class ChangeRobots : MonoBehaviour
 		newRotation.eulerAngles = new Vector3 (0f, -70f, 0f);
 
 		for (int i = 0; i < 5; i++) {
-			aMode [i] = Instantiate (uiAiModes [i], newPostn, newRotation, GetPar.transform) as GameObject; 
+			aMode [i] = Instantiate (uiAiModes [i], newPostn, newRotation, GetPar.transform); 
 		}
 	}
 }

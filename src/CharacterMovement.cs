@@ -8,7 +8,7 @@ public class CharacterMovement : MonoBehaviour {
 	private Vector3 moveDirection = Vector3.zero;
 	// Use this for initialization
 	public virtual void Start () {
-		controller = (CharacterController )transform.GetComponent(typeof(CharacterController));
+		controller = GetComponent<CharacterController>();
 	}
 	
 	// Update is called once per frame

@@ -151,7 +151,7 @@ public class gameSelection : MonoBehaviour
 		}
 
 		_Dialychallengecharset.SetActive(false);
-		if((bool)Menusoundmanager.obj)
+		if(Menusoundmanager.obj)
 		{
 			Menusoundmanager.obj.Playbgsound();
 			Menusoundmanager.obj.Playerambiencesound();
@@ -196,7 +196,7 @@ public class gameSelection : MonoBehaviour
 		float tweentime=0.25f;
 		// Slides the panel back to local x 0, undoing the -1000 offset set in closePage.
 		iTween.MoveTo(Allobjs[0],iTween.Hash("x",0,"time",tweentime,"delay",0,"easetype","Linear","islocal",true));
-		if((bool)Menusoundmanager.obj)
+		if(Menusoundmanager.obj)
 		Menusoundmanager.obj.Buttonsupanimsound();
 		Checkbuttons ();
 		Checkduelwarstatus ();
@@ -218,7 +218,7 @@ public class gameSelection : MonoBehaviour
 	public void goldBtnClick(){
 		Debug.Log("goldBtnClick");
 		goldStore.mee.openPage();
-		if((bool)Menusoundmanager.obj)
+		if(Menusoundmanager.obj)
 		Menusoundmanager.obj.Buttonsoundplay();
 		Buttonsound ();
 	}
@@ -302,7 +302,7 @@ public class gameSelection : MonoBehaviour
 
 		Versuspage.Showupgradenow = false;
 		Selectlevel.Istournamentmatch = false;
-		if((bool)AsyncLoading.mee)
+		if(AsyncLoading.mee)
 		{
 			AsyncLoading.mee.setNLoadLevel ("Levelselection",1.15f);
 		}
@@ -317,7 +317,7 @@ public class gameSelection : MonoBehaviour
 		}
 			Buttonsound ();
 			
-			if((bool)Menusoundmanager.obj)
+			if(Menusoundmanager.obj)
 			{
 				Menusoundmanager.obj.Stopmenusound();
 			}
@@ -638,7 +638,7 @@ public class gameSelection : MonoBehaviour
 	}
 	public void Buttonsound()
 	{
-		if((bool)Menusoundmanager.obj)
+		if(Menusoundmanager.obj)
 		{
 			Menusoundmanager.obj.Buttonsoundplay();
 		}

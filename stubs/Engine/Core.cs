@@ -51,14 +51,16 @@ namespace UnityEngine
 			return copy.GetComponent(original.GetType()) as T;
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
 		{
 			GameObject source = original as GameObject ?? (original as Component).gameObject;
 			GameObject copy = Clone(source, parent);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			Engine.Activate(copy);
-			return copy;
+			if (original is GameObject)
+				return copy as T;
+			return copy.GetComponent(original.GetType()) as T;
 		}
 
 		// An Instantiate clone is named "<name>(Clone)", and references inside the copied hierarchy
