@@ -565,8 +565,6 @@ public class AIhitcontroller : MonoBehaviour
 	{
 		if (_UIcontrolref.Specialmovebtn.activeSelf) {
 			
-			Vector3 temp = (_UIcontrolref.Specialmovebtn.transform.localScale);
-			
 			_UIcontrolref.Specialmovebtn.transform.localScale = Scalvalue;
 			
 		}
@@ -642,7 +640,7 @@ public class AIhitcontroller : MonoBehaviour
 				_UIcontrolref.Powerpunchbtn.SetActive (true);
 			}
 			
-			Scoretext.GetComponent<TextMesh> ().text = " " + Mathf.CeilToInt (tempvalue + (tempvalue * .25f)); ;
+			Scoretext.GetComponent<TextMesh> ().text = " " + Mathf.CeilToInt (tempvalue + (tempvalue * .25f));
 			
 		}
 	}

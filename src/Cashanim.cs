@@ -69,7 +69,7 @@ public class Cashanim : MonoBehaviour {
 
 	void tweenOnUpdateCallBack(int newValue) {
 		
-		_Cashtext.text = string.Empty + newValue;
+		_Cashtext.text = "" + newValue;
 	}
 
 }

@@ -7,7 +7,6 @@ public class Changetext : MonoBehaviour {
 	int count;
 	// Use this for initialization
 	void Start () {
-		Childobjs = new Renderer[Obj.transform.GetComponentsInChildren<Renderer>().Length];
 		Childobjs = Obj.transform.GetComponentsInChildren<Renderer>();
 		
 		

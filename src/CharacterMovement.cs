@@ -13,11 +13,12 @@ public class CharacterMovement : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		if(this.moveDirection.y > (this.gravity * -1))
+		if(this.moveDirection.y > -this.gravity)
 		{
-			this.moveDirection.y = (this.moveDirection.y - (this.gravity * Time.deltaTime));
+			this.moveDirection.y = this.moveDirection.y - this.gravity * Time.deltaTime;
 		}
-		this.controller.Move((this.moveDirection * Time.deltaTime));		Vector3 left = transform.TransformDirection(Vector3.left);
+		this.controller.Move(this.moveDirection * Time.deltaTime);
+		Vector3 left = transform.TransformDirection(Vector3.left);
 		
 		if(this.controller.isGrounded)
 		{
@@ -56,19 +57,14 @@ public class CharacterMovement : MonoBehaviour {
 		} else {
 			if(Input.GetKey("w"))
 			{
-				Vector3 moveDirection;
-				moveDirection = new Vector3();
-				moveDirection = transform.TransformDirection(0, 0, 1);
+				Vector3 forward = transform.TransformDirection(0, 0, 1);
 				if(Input.GetKey(KeyCode.LeftShift))
 				{
-					this.controller.Move((((moveDirection * Time.deltaTime) * this.speed) * 2));
+					this.controller.Move(forward * Time.deltaTime * this.speed * 2);
 				} else {
-					this.controller.Move(((moveDirection * Time.deltaTime) * this.speed));
+					this.controller.Move(forward * Time.deltaTime * this.speed);
 				}
 			}
 		}
-	}
-	
-	public virtual void Main () {
 	}
 }

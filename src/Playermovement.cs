@@ -222,10 +222,8 @@ public class Playermovement : MonoBehaviour
         // second Disableit to each trail and list every shield object twice.
         if (Findcount != 1)
         {
-            Childobjs = new Renderer[Playeranim.transform.GetComponentsInChildren<Renderer>().Length];
             Childobjs = Playeranim.transform.GetComponentsInChildren<Renderer>();
             // Get Trial objs
-            _xtrails = new Xft.XWeaponTrail[Playeranim.transform.GetComponentsInChildren<Xft.XWeaponTrail>().Length];
             _xtrails = Playeranim.transform.GetComponentsInChildren<Xft.XWeaponTrail>();
             for (int i = 0; i < _xtrails.Length; i++)
             {
@@ -373,9 +371,9 @@ public class Playermovement : MonoBehaviour
         // Slot 5 carries the power action: 1 is power punch, 0 is shield and 2 is special move.
         // Every slot is put back to "-1" right after sending, so the next message does not repeat
         // the action.
-        Setinputvalues[5] = string.Empty + 2;
+        Setinputvalues[5] = "2";
         GameScreen.Instance.sendPlayerActions(Setinputvalues[0], Setinputvalues[1], Setinputvalues[2], Setinputvalues[3], Setinputvalues[4], Setinputvalues[5], Setinputvalues[6], Setinputvalues[7]
-                                , _AIplayercontroller._AIhitcontroller.Health + string.Empty, "specialMove");
+                                , _AIplayercontroller._AIhitcontroller.Health + "", "specialMove");
         Setinputvalues[5] = "-1";
         // Half a second after sending the special move, tells the remote side to turn off its
         // fatal button.
@@ -712,7 +710,7 @@ public class Playermovement : MonoBehaviour
             }
             Playeranim.SetInteger("Player_Heavyattackcount", Player_Heavyattackcount);
         }
-        Setinputvalues[1] = string.Empty + Player_Heavyattackcount;
+        Setinputvalues[1] = "" + Player_Heavyattackcount;
         SendmasterpositionsWithHit();
         Setinputvalues[1] = "-1";
     }
@@ -729,7 +727,7 @@ public class Playermovement : MonoBehaviour
             }
             Playeranim.SetInteger("Player_Lightattackcount", Player_Lightattackcount);
         }
-        Setinputvalues[2] = string.Empty + Player_Lightattackcount;
+        Setinputvalues[2] = "" + Player_Lightattackcount;
         SendmasterpositionsWithHit();
         Setinputvalues[2] = "-1";
     }
@@ -765,14 +763,14 @@ public class Playermovement : MonoBehaviour
             return;
         if (Isblockingnow)
         {
-            Setinputvalues[4] = string.Empty + 1;
+            Setinputvalues[4] = "1";
             GameScreen.Instance.sendPlayerActions(Setinputvalues[0], Setinputvalues[1], Setinputvalues[2], Setinputvalues[3], Setinputvalues[4], Setinputvalues[5], 
                 string.Empty, string.Empty, string.Empty,string.Empty, "blocknow");
             Setinputvalues[4] = "-1";
         }
         else
         {
-            Setinputvalues[4] = string.Empty + 0;
+            Setinputvalues[4] = "0";
             GameScreen.Instance.sendPlayerActions(Setinputvalues[0], Setinputvalues[1], Setinputvalues[2], Setinputvalues[3], Setinputvalues[4], Setinputvalues[5],
                string.Empty, string.Empty, string.Empty, string.Empty, "blocknow");
             Setinputvalues[4] = "-1";
@@ -941,7 +939,7 @@ public class Playermovement : MonoBehaviour
         }
         if (!storeManager.isMultiPlayer)
             return;
-        Setinputvalues[5] = string.Empty + 1;
+        Setinputvalues[5] = "1";
         GameScreen.Instance.sendPlayerActions(Setinputvalues[0], Setinputvalues[1], Setinputvalues[2], Setinputvalues[3], Setinputvalues[4], Setinputvalues[5], 
             string.Empty, string.Empty, string.Empty, string.Empty, "EnablePowerpunch");
         Setinputvalues[5] = "-1";
@@ -970,7 +968,7 @@ public class Playermovement : MonoBehaviour
         }
         if (!storeManager.isMultiPlayer)
             return;
-        Setinputvalues[5] = string.Empty + 0;
+        Setinputvalues[5] = "0";
         GameScreen.Instance.sendPlayerActions(Setinputvalues[0], Setinputvalues[1], Setinputvalues[2], Setinputvalues[3], Setinputvalues[4], Setinputvalues[5],
             string.Empty, string.Empty, string.Empty, string.Empty, "enableShieldNow");
         Setinputvalues[5] = "-1";

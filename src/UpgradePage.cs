@@ -565,7 +565,6 @@ public class UpgradePage: MonoBehaviour
     public void Unlockcharacterthroughshare()
     {
         gameConfigs.ShareNative300Games();
-        tempindex = 0;
         tempindex = Enablecharacters.Upgragdecharacterindex;
         Sharebtnobj.SetActive(false);
         // Cancelling first means repeated taps within 3 s give a single unlock.

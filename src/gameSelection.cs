@@ -384,7 +384,6 @@ public class gameSelection : MonoBehaviour
 	/// </summary>
 	public static void Setlevelstarvalue(int levelnumber,int Noofstars)
 	{
-		Tempstr=string.Empty;
 		Tempstr=PlayerPrefs.GetString(Levelshandler.Levelstarcontainer);
 		char[]Tempcha=Tempstr.ToCharArray();
 		Tempcha[levelnumber-1] = char.Parse(Noofstars.ToString());
@@ -398,7 +397,6 @@ public class gameSelection : MonoBehaviour
 	/// </summary>
 	public static int Getlevelstarsvalue(int Levelnumber)
 	{
-		Tempstr=string.Empty;
 		Tempstr=PlayerPrefs.GetString(Levelshandler.Levelstarcontainer);
 		char[]Tempcha=Tempstr.ToCharArray();
 		return int.Parse(Tempcha[Levelnumber-1].ToString());
