@@ -37,7 +37,7 @@ public class AIhitcontroller : MonoBehaviour
 	UIcontrol _UIcontrolref;
 	private Vector3 pos;
 	private Vector3 Barscalevalues;
-	int tempvalue;
+	int Powergain;
 	int Powerupvalue;
 	//Text Combo Strings
 	string[] Combotexts={"Power Punch!","Nuke Blast!","Aegis Defense!","Doom Attack!","Mega Trample!","Magna Sheild!"};
@@ -610,9 +610,9 @@ public class AIhitcontroller : MonoBehaviour
 
 			// Gain is 50–75% of Powerupvalue, rounded up (80 → 40..60). The text shows a further
 			// 25% (40 → 50).
-			tempvalue = Mathf.CeilToInt(UnityEngine.Random.Range (Powerupvalue* 0.5f , Powerupvalue* 0.75f));
+			Powergain = Mathf.CeilToInt(UnityEngine.Random.Range (Powerupvalue* 0.5f , Powerupvalue* 0.75f));
 
-			_playermovement.Enableshieldcount += tempvalue;
+			_playermovement.Enableshieldcount += Powergain;
 			
 			if (_UIcontrolref) {
 				_UIcontrolref.AssignplayersShieldvalue (0, _playermovement.Enableshieldcount / _playermovement.Shieldenabletarget);
@@ -623,13 +623,13 @@ public class AIhitcontroller : MonoBehaviour
 				_UIcontrolref.Shieldbtn.SetActive (true);
 			}
 			
-			Scoretext.GetComponent<TextMesh> ().text = " " + Mathf.CeilToInt (tempvalue + (tempvalue * .25f)); 
+			Scoretext.GetComponent<TextMesh> ().text = " " + Mathf.CeilToInt (Powergain + (Powergain * .25f)); 
 			
 		} else {
 
-			tempvalue = Mathf.CeilToInt(UnityEngine.Random.Range (Powerupvalue* 0.5f , Powerupvalue* 0.75f));
+			Powergain = Mathf.CeilToInt(UnityEngine.Random.Range (Powerupvalue* 0.5f , Powerupvalue* 0.75f));
 
-			_playermovement.Enablepowepunchcount += tempvalue;
+			_playermovement.Enablepowepunchcount += Powergain;
 			
 			if (_UIcontrolref) {
 				_UIcontrolref.AssignplayersPowerpunchvalue (0, _playermovement.Enablepowepunchcount / _playermovement.Powepunchenabltarget);
@@ -640,7 +640,7 @@ public class AIhitcontroller : MonoBehaviour
 				_UIcontrolref.Powerpunchbtn.SetActive (true);
 			}
 			
-			Scoretext.GetComponent<TextMesh> ().text = " " + Mathf.CeilToInt (tempvalue + (tempvalue * .25f));
+			Scoretext.GetComponent<TextMesh> ().text = " " + Mathf.CeilToInt (Powergain + (Powergain * .25f));
 			
 		}
 	}
@@ -679,9 +679,9 @@ public class AIhitcontroller : MonoBehaviour
 		// Twenty strips, rounded up, so any health left shows at least one (0.01 → 1, 0.6 → 12).
 		// The clamp covers fractions above 1 and below 0. AIplayerheathbarstrips must hold at
 		// least 20.
-		int temp = Mathf.CeilToInt (20f * healthvalue);
+		int Strips = Mathf.CeilToInt (20f * healthvalue);
 
-		temp = Mathf.Clamp (temp, 0, 20);
+		Strips = Mathf.Clamp (Strips, 0, 20);
 		
 		for (int i = 0; i < 20; i++) {
 			
@@ -689,7 +689,7 @@ public class AIhitcontroller : MonoBehaviour
 			
 		}
 		
-		for (int i = 0; i < temp; i++) {
+		for (int i = 0; i < Strips; i++) {
 			
 			_UIcontrolref.AIplayerheathbarstrips [i].SetActive (true);
 			

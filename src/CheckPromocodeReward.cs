@@ -8,10 +8,10 @@ public class CheckPromocodeReward : MonoBehaviour {
 		
 	}
 	
-	public void onPromoCodeCallBack(string dataa)
+	public void onPromoCodeCallBack(string code)
 	{
 
-		if(isEqualAtAnyCost(dataa, "Game") == 0 || isEqualAtAnyCost(dataa, "Thank you") == 0)
+		if(isEqualAtAnyCost(code, "Game") == 0 || isEqualAtAnyCost(code, "Thank you") == 0)
 		{
 			if(string.IsNullOrEmpty(PlayerPrefs.GetString("IsPromocodeUsed", "")))
 			{
@@ -48,7 +48,7 @@ public class CheckPromocodeReward : MonoBehaviour {
 			}
 			
 		}
-		else if (isEqualAtAnyCost (dataa,"timuzcoins150") != 0 && isEqualAtAnyCost (dataa,"timuzlevels150") != 0 && isEqualAtAnyCost (dataa,"timuzrobots150") != 0)
+		else if (isEqualAtAnyCost (code,"timuzcoins150") != 0 && isEqualAtAnyCost (code,"timuzlevels150") != 0 && isEqualAtAnyCost (code,"timuzrobots150") != 0)
 		{
 			if(Toast.Instance)
 			{
@@ -56,23 +56,23 @@ public class CheckPromocodeReward : MonoBehaviour {
 			}
 		}
 
-		if (isEqualAtAnyCost (dataa,"timuzcoins150") == 0) {
+		if (isEqualAtAnyCost (code,"timuzcoins150") == 0) {
 			storeManager.AddGold(1000000,false);
 		}
 		
-		if (isEqualAtAnyCost (dataa,"timuzlevels150") == 0) {
+		if (isEqualAtAnyCost (code,"timuzlevels150") == 0) {
 			PlayerPrefs.SetInt(Levelshandler.Levelsunlocked,90);
 		}
 		
-		if (isEqualAtAnyCost (dataa,"timuzrobots150") == 0) {
+		if (isEqualAtAnyCost (code,"timuzrobots150") == 0) {
 			for(int i=0;i<45;i++)
 			{
 				storeManager.UnlockRoboChar(i);
 			}
 		}
-		if (dataa.Contains ("unlocklevels")) {
+		if (code.Contains ("unlocklevels")) {
 			int count;
-			if (int.TryParse(dataa.Substring(12), out count)) {
+			if (int.TryParse(code.Substring(12), out count)) {
 				storeManager.Unlockspecificlevels(count);
 			}
 		}

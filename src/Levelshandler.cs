@@ -74,7 +74,7 @@ public class Levelshandler : MonoBehaviour {
 
 	public GameObject _Loadingset;
 
-	private int getvalue;
+	private int Totalxp;
 	private int remainingvalue;
 
 	private Vector3 swipepos1;
@@ -450,24 +450,24 @@ public class Levelshandler : MonoBehaviour {
 	{
 		// Each tier shows saved XP minus the caps of the tiers before it, clamped to its own cap. For
 		// example, 400 XP gives 300/300, 100/375 and 0 for the later tiers.
-		getvalue = PlayerPrefs.GetInt (storeManager.Totalxpvalue);
+		Totalxp = PlayerPrefs.GetInt (storeManager.Totalxpvalue);
 
-		GetXpvaluesnow[0] = getvalue;
+		GetXpvaluesnow[0] = Totalxp;
 		GetXpvaluesnow[0] = Mathf.Clamp(GetXpvaluesnow[0],0,300);
 
-		GetXpvaluesnow[1] = getvalue - 300;
+		GetXpvaluesnow[1] = Totalxp - 300;
 		GetXpvaluesnow[1] = Mathf.Clamp(GetXpvaluesnow[1],0,375);
 
-		GetXpvaluesnow[2] = getvalue - 675;
+		GetXpvaluesnow[2] = Totalxp - 675;
 		GetXpvaluesnow[2] = Mathf.Clamp(GetXpvaluesnow[2],0,450);
 		
-		GetXpvaluesnow[3] = getvalue - 1125;
+		GetXpvaluesnow[3] = Totalxp - 1125;
 		GetXpvaluesnow[3] = Mathf.Clamp(GetXpvaluesnow[3],0,525);
 
-		GetXpvaluesnow[4] = getvalue - 1650;
+		GetXpvaluesnow[4] = Totalxp - 1650;
 		GetXpvaluesnow[4] = Mathf.Clamp(GetXpvaluesnow[4],0,600);
 
-		GetXpvaluesnow[5] = getvalue - 2250;
+		GetXpvaluesnow[5] = Totalxp - 2250;
 		GetXpvaluesnow[5] = Mathf.Clamp(GetXpvaluesnow[5],0,675);
 
 		Xpstatustexts [0].text = "" + GetXpvaluesnow[0] + " / " + 300;

@@ -93,7 +93,7 @@ public class Playermovement : MonoBehaviour
     public GameObject camfollowobj;
     public GameObject Camlookobj;
     public float Distancebetweenotherplayer = 2.5f;
-    //Trial obj
+    //Trail obj
     public Xft.XWeaponTrail[] _xtrails;
     //Particle Handler
     public Particlehandler _particlehandler;
@@ -135,8 +135,8 @@ public class Playermovement : MonoBehaviour
     Vector3 pos1;
     Vector3 currentpos;
     Vector3 Centerpos;
-    Vector3 rot11;
-    Vector3 Newdir11;
+    Vector3 rot;
+    Vector3 Newdir;
     bool Isreached;
     float dist;
     float Offsetvalue = 0.2f;
@@ -223,7 +223,7 @@ public class Playermovement : MonoBehaviour
         if (Findcount != 1)
         {
             Childobjs = Playeranim.transform.GetComponentsInChildren<Renderer>();
-            // Get Trial objs
+            // Get Trail objs
             _xtrails = Playeranim.transform.GetComponentsInChildren<Xft.XWeaponTrail>();
             for (int i = 0; i < _xtrails.Length; i++)
             {
@@ -473,10 +473,10 @@ public class Playermovement : MonoBehaviour
         Centerpos.x = Mathf.Clamp(Centerpos.x, -6f, 6);
         Centerpointobj.transform.position = Centerpos;
 
-        rot11 = AIplayeranimtransform.transform.position - Playeranimtransform.position;
+        rot = AIplayeranimtransform.transform.position - Playeranimtransform.position;
         //you get the angle for that vector, and store it in the variable
-        Newdir11 = Quaternion.LookRotation(rot11).eulerAngles;
-        Centerpointobj.transform.rotation = Quaternion.Euler(Newdir11);
+        Newdir = Quaternion.LookRotation(rot).eulerAngles;
+        Centerpointobj.transform.rotation = Quaternion.Euler(Newdir);
 
         Camlookobj.transform.position = Vector3.Lerp(Camlookobj.transform.position, new Vector3(Centerpos.x, 0, Centerpos.z), 3 * Time.deltaTime);
         // The fighter's x is clamped only once it reaches -6, which makes -6.5 the lowest value.

@@ -565,7 +565,7 @@ public class UpgradePage: MonoBehaviour
     public void Unlockcharacterthroughshare()
     {
         gameConfigs.ShareNative300Games();
-        tempindex = Enablecharacters.Upgragdecharacterindex;
+        Shareunlockindex = Enablecharacters.Upgragdecharacterindex;
         Sharebtnobj.SetActive(false);
         // Cancelling first means repeated taps within 3 s give a single unlock.
         CancelInvoke("Unlocknow");
@@ -574,14 +574,14 @@ public class UpgradePage: MonoBehaviour
 
     /// <summary>
     /// Reapplies the wait flag before unlocking, so a robot unlocked by sharing goes straight to
-    /// Select without the skip timer. Uses tempindex, not the current index, in case the player
-    /// browses another robot during the 3 s delay.
+    /// Select without the skip timer. Uses Shareunlockindex, not the current index, in case the
+    /// player browses another robot during the 3 s delay.
     /// </summary>
     void Unlocknow()
     {
-        SetCharacterWaitStatus(tempindex);
-        storeManager.UnlockRoboChar(tempindex);
-        Checkcharacterstatus(tempindex);
+        SetCharacterWaitStatus(Shareunlockindex);
+        storeManager.UnlockRoboChar(Shareunlockindex);
+        Checkcharacterstatus(Shareunlockindex);
     }
 
     void CheckShareunlocklist()
@@ -601,7 +601,7 @@ public class UpgradePage: MonoBehaviour
         }
     }
 
-    int tempindex;
+    int Shareunlockindex;
 
     public void CheckUnlockallRobotsBtn()
     {

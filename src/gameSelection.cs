@@ -64,13 +64,13 @@ public class gameSelection : MonoBehaviour
     // Use this for initialization
     void Start () 
 	{
-		ChangeRobots x=GameObject.Find ("ChangeRobots").GetComponent<ChangeRobots>();
+		ChangeRobots cr=GameObject.Find ("ChangeRobots").GetComponent<ChangeRobots>();
 		Debug.Log("Flag index :::: " + PlayerPrefs.GetInt(storeManager.countryIndex));
 		Debug.Log ("versus "+Versuspage.Showupgradenow);
 		Playername.text=PlayerPrefs.GetString(storeManager.UserName);
 		// The saved country index is used directly as an array index. It must stay below the
 		// length of countryFlagImgs.
-		Playerflagimg.sprite=x.countryFlagImgs [PlayerPrefs.GetInt (storeManager.countryIndex)];
+		Playerflagimg.sprite=cr.countryFlagImgs [PlayerPrefs.GetInt (storeManager.countryIndex)];
 		
         if(gameConfigs.mee)
 		{
