@@ -304,7 +304,7 @@ public class gameSelection : MonoBehaviour
 		Selectlevel.Istournamentmatch = false;
 		if(AsyncLoading.mee)
 		{
-			AsyncLoading.mee.setNLoadLevel ("Levelselection",1.15f);
+			AsyncLoading.mee.setNLoadLevel (Scenenames.Levelselection,1.15f);
 		}
 		if(Showcharacterhelp.Obj)
 		{
